@@ -1,0 +1,38 @@
+using System.Windows;
+using System.Windows.Controls;
+using TORSAREL.Model;
+using TORSAREL.BLL;
+
+namespace TORSAREL.WPF
+{
+    /// <summary>
+    /// HouseProjectAddForm.xaml 的交互逻辑
+    /// </summary>
+    public partial class HouseProjectAddForm : Window
+    {
+        /// <summary>
+        /// Defaults to an empty CLoginUser so the parameterless constructor never leaves this null.
+        /// The other constructor replaces it with the caller's user.
+        /// </summary>
+        private TORSAREL.Model.CLoginUser userinfo = new TORSAREL.Model.CLoginUser();
+
+
+        public HouseProjectAddForm()
+        {
+            InitializeComponent();
+        }
+        public HouseProjectAddForm(TORSAREL.Model.CLoginUser pargUserinfo)
+        {
+            InitializeComponent();
+            userinfo = pargUserinfo;
+        }
+        private void btnSave_Click(object sender, RoutedEventArgs e)
+        {
+
+        }
+
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+        }
+    }
+}
