@@ -21,11 +21,11 @@ namespace TORSAREL.BLL
         /// <returns></returns>
         public bool LoginCheckPassWord(string argLoginName, string argPassword)
         {
-            // Success means the query returned at least one row; an empty first table means the
-            // login name and password did not match.
+            // The query returns one row holding the count of users with this login name and
+            // password; success means that count is above zero.
             DataSet ds = dal.LoginCheckPassWord(argLoginName, argPassword);
 
-            if (ds.Tables[0].Rows.Count > 0)
+            if (Convert.ToInt32(ds.Tables[0].Rows[0][0]) > 0)
             {
                 return true;
             }
