@@ -31,6 +31,7 @@ namespace TORSAREL.WPF
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
+            this.Close();
             
         }
     }
