@@ -123,6 +123,10 @@ namespace TORSAREL.Common
                 response.Flush();
                 response.End();
             }
+            else
+            {
+                throw new FileNotFoundException(fileName, fullPath);
+            }
         }
 
         /// <summary>
@@ -245,7 +249,7 @@ namespace TORSAREL.Common
         public static string HtmlTrans(string strTxt)
         {
             string strOutput = Convert.ToString(strTxt);
-            if (strOutput != "")
+            if (!string.IsNullOrEmpty(strOutput))
             {
                 strOutput = strOutput.Replace("&", "&amp;");
                 strOutput = strOutput.Replace("<", "&lt;");
@@ -442,9 +446,9 @@ namespace TORSAREL.Common
                 cStream.FlushFinalBlock();
                 return Convert.ToBase64String(mStream.ToArray());
             }
-            catch
+            catch (Exception ex)
             {
-                return encryptString;
+                throw ex;
             }
         }
 
@@ -522,8 +526,8 @@ namespace TORSAREL.Common
             }
             finally
             {
-                objPic = null;
-                objNew = null;
+                if (objPic != null) objPic.Dispose();
+                if (objNew != null) objNew.Dispose();
             }
         }
         /// <summary>
@@ -539,9 +543,7 @@ namespace TORSAREL.Common
             {
                 for (int i = 0; i < argInput.Length; i++)
                 {
-                    string zhongWen = argInput[i].ToString();
-                    ASCIIEncoding asciiEncoding = new ASCIIEncoding();
-                    int n = asciiEncoding.GetBytes(zhongWen)[0];
+                    int n = argInput[i];
                     chineseString = chineseString + n;
                 }
             }
@@ -579,9 +581,9 @@ namespace TORSAREL.Common
 
                 return retString;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return encryptString;
+                throw ex;
             }
 
         }
@@ -682,7 +684,7 @@ namespace TORSAREL.Common
         public static string GetIp()
         {
             String ip = "";
-            if (System.Web.HttpContext.Current.Request.ServerVariables["HTTP_VIA"] != null)
+            if (System.Web.HttpContext.Current.Request.ServerVariables["HTTP_VIA"] != null && System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
             {
                 ip = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
 

@@ -117,8 +117,8 @@ namespace TORSAREL.Common
             //检查strParam是否为数字
             if (CheckNumber(strParam))
             {
-                int monthParam = int.Parse(strParam);
-                if (1 <= monthParam && monthParam <= 12)
+                int monthParam;
+                if (int.TryParse(strParam, out monthParam) && 1 <= monthParam && monthParam <= 12)
                 {
                     return true;
                 }
@@ -140,8 +140,8 @@ namespace TORSAREL.Common
             //检查strParam是否为数字
             if (CheckNumber(strParam))
             {
-                int dayParam = int.Parse(strParam);
-                if (1 <= dayParam && dayParam <= 31)
+                int dayParam;
+                if (int.TryParse(strParam, out dayParam) && 1 <= dayParam && dayParam <= 31)
                 {
                     return true;
                 }
@@ -173,7 +173,7 @@ namespace TORSAREL.Common
         /// <returns>true：合法；false：不合法</returns>
         public static bool CheckDecimal(string strParam)
         {
-            Regex r = new Regex(@"^[0-9\.]+$");
+            Regex r = new Regex(@"^([0-9]+\.?[0-9]*|\.[0-9]+)$");
             return r.IsMatch(strParam);
         }
 
@@ -187,8 +187,8 @@ namespace TORSAREL.Common
         {
             if (CheckNumber(strParam))
             {
-                int minuteParam = int.Parse(strParam);
-                if (minuteParam <= 59)
+                int minuteParam;
+                if (int.TryParse(strParam, out minuteParam) && 0 <= minuteParam && minuteParam <= 59)
                 {
                     return true;
                 }
@@ -341,7 +341,8 @@ namespace TORSAREL.Common
             //检查strParam是否为数字
             if (CheckNumber(strParam))
             {
-                if (int.Parse(strParam) <= 9999)
+                int yearParam;
+                if (int.TryParse(strParam, out yearParam) && yearParam <= 9999)
                 {
                     return true;
                 }
@@ -364,7 +365,8 @@ namespace TORSAREL.Common
             //检查strParam是否为数字
             if (CheckNumber(strParam))
             {
-                if (int.Parse(strParam) >= 1900 && int.Parse(strParam) <= 9999)
+                int yearParam;
+                if (int.TryParse(strParam, out yearParam) && yearParam >= 1900 && yearParam <= 9999)
                 {
                     return true;
                 }
@@ -420,8 +422,8 @@ namespace TORSAREL.Common
             //检查strParam是否为数字
             if (CheckNumber(strParam))
             {
-                int hourParam = int.Parse(strParam);
-                if ((0 < hourParam) && (hourParam <= 23))
+                int hourParam;
+                if (int.TryParse(strParam, out hourParam) && (0 <= hourParam) && (hourParam <= 23))
                 {
                     return true;
                 }

@@ -24,6 +24,9 @@ namespace TORSAREL.Tests
             Assert.False(InputChecker.CheckMaxNumber("10.1", 10));
             Assert.True(InputChecker.CheckDecimalPoint("3.14", 2));
             Assert.False(InputChecker.CheckDecimalPoint("3.141", 2));
+            Assert.True(InputChecker.CheckDecimal("3.14"));
+            Assert.False(InputChecker.CheckDecimal("1.2.3"));
+            Assert.False(InputChecker.CheckDecimal("..."));
         }
 
         [Fact]
@@ -33,6 +36,15 @@ namespace TORSAREL.Tests
             Assert.False(InputChecker.CheckMonth("13"));
             Assert.False(InputChecker.CheckDay("0"));
             Assert.False(InputChecker.CheckHour("24"));
+            Assert.True(InputChecker.CheckHour("0"));
+            Assert.False(InputChecker.CheckMinute("-1"));
+            // Decimals and overlong digit strings pass CheckNumber but are no whole month, day...
+            Assert.False(InputChecker.CheckMonth("1.5"));
+            Assert.False(InputChecker.CheckDay("1.5"));
+            Assert.False(InputChecker.CheckHour("1.5"));
+            Assert.False(InputChecker.CheckMinute("1.5"));
+            Assert.False(InputChecker.CheckYear("99999999999"));
+            Assert.False(InputChecker.CheckMaxMinYear("2000.5"));
             Assert.True(InputChecker.CheckTime("23:59:59"));
             Assert.True(InputChecker.CheckTime("0930"));
             Assert.False(InputChecker.CheckTime("24:00"));
@@ -60,6 +72,7 @@ namespace TORSAREL.Tests
             Assert.False(InputChecker.AlpChk("_user"));
             Assert.True(InputChecker.CheckPostalCode("100000"));
             Assert.False(InputChecker.CheckPostalCode("10000"));
+            Assert.Equal("3119965", ApCommonModel.ConvertToAsscii("租A"));
         }
 
         [Fact]
@@ -89,6 +102,8 @@ namespace TORSAREL.Tests
             Assert.Equal(secret, ApCommonModel.DecryptString(des, "key12345"));
             Assert.NotEqual(secret, ApCommonModel.DecryptString(des, "other123"));
             Assert.Equal("not base64!", ApCommonModel.DecryptString("not base64!", "key12345"));
+            // A key shorter than eight characters is an error, not plaintext passed off as ciphertext.
+            Assert.ThrowsAny<Exception>(() => ApCommonModel.EncryptString(secret, "short"));
 
             string[] parts = ApCommonModel.TripleDESEncryptString(secret).Split('$');
             Assert.Equal(3, parts.Length);
