@@ -23,9 +23,9 @@ namespace TORSAREL.DALFactory
                 object objType = System.Reflection.Assembly.Load(AssemblyPath).CreateInstance(classNamespace);
                 return objType;
             }
-            catch
+            catch (System.Exception ex)
             {
-                return null;
+                throw ex;
             }
         }
 
@@ -43,15 +43,16 @@ namespace TORSAREL.DALFactory
                 try
                 {
                     // If the type is not found, CreateInstance returns null and Insert throws on
-                    // the null value. The empty catch swallows that, nothing is cached, and the
-                    // next call tries again.
+                    // the null value; that error, like a failed load, reaches the caller and
+                    // nothing is cached.
                     objType = System.Reflection.Assembly.Load(AssemblyPath).CreateInstance(classNamespace);
                     TORSAREL.DALFactory.DataCache.SetCache(classNamespace, objType); // 写入缓存 
                 }
-                catch
-                { }
+                catch (System.Exception ex)
+                {
+                    throw ex;
+                }
             }
-            // This is null when loading or creating fails, and callers receive that null.
             return objType;
         }
 
@@ -61,8 +62,7 @@ namespace TORSAREL.DALFactory
             // "Foo.Dal.AuthenticationImpl".
             string ClassNamespace = AssemblyPath + ".AuthenticationImpl";
             object objType = CreateObject(AssemblyPath, ClassNamespace);
-            // A null object casts to null, but an object of another type throws
-            // InvalidCastException.
+            // An object of another type throws InvalidCastException.
             return (TORSAREL.IDAL.IAuthentication)objType;
         }
 

@@ -4,11 +4,11 @@ namespace TORSAREL.DBUtility
 {
     public static class DataBaseConnect
     {
-        public static string DataBaseType;
-        public static string ConnectionString;
+        [System.ThreadStatic] public static string DataBaseType;
+        [System.ThreadStatic] public static string ConnectionString;
 
-        static private IDbConnection DataConnection;
-        static private IDbDataAdapter DataAdapter;
+        [System.ThreadStatic] static private IDbConnection DataConnection;
+        [System.ThreadStatic] static private IDbDataAdapter DataAdapter;
 
         public static IDbConnection DataBaseConnection()
         {

@@ -7,11 +7,11 @@ namespace TORSAREL.DBUtility
 {
     public class DataBaseTool
     {
-        static private IDbConnection dbConnection;
-        static private IDbCommand cmd;
-        static private IDataReader dataReader;
-        static private IDbTransaction dbTransaction;
-        static private IDbDataAdapter adapter;
+        private IDbConnection dbConnection;
+        private IDbCommand cmd;
+        private IDataReader dataReader;
+        private IDbTransaction dbTransaction;
+        private IDbDataAdapter adapter;
 
         private string DataBaseType;
         private string ConnectionString;
@@ -170,21 +170,21 @@ namespace TORSAREL.DBUtility
                 if (TableText == String.Empty && SequenceText == String.Empty) { }
                 else
                 {
-                    switch (DataBaseType)
+                    switch (DataBaseType.ToUpper())
                     {
                         case "SQLSERVER":
-                            cmd.CommandText = cmd.CommandText + ";SELECT IDENT_CURRENT('" + TableText.Replace("'", "''") + "')";
+                            cmd.CommandText = cmd.CommandText + ";SELECT SCOPE_IDENTITY()";
                             break;
                         case "OLEDB":
                             break;
                         case "ORACLE":
-                            cmd.CommandText = cmd.CommandText + ";SELECT " + SequenceText + ".nextval FROM " + TableText;
+                            cmd.CommandText = cmd.CommandText + ";SELECT " + SequenceText + ".currval FROM dual";
                             break;
                         case "POSTGRE":
                             cmd.CommandText = cmd.CommandText + ";SELECT currval('" + SequenceText.Replace("'", "''") + "')";
                             break;
                         case "MYSQL":
-                            cmd.CommandText = cmd.CommandText + ";SELECT  nextval('" + SequenceText.Replace("'", "''") + "')";
+                            cmd.CommandText = cmd.CommandText + ";SELECT LAST_INSERT_ID()";
                             break;
                     }
                 }

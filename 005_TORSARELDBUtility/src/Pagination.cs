@@ -32,18 +32,16 @@ namespace TORSAREL.DBUtility
                 rowIndexName = string.Format("RowIndex_{0}", Guid.NewGuid().ToString().Replace("-", string.Empty));
             }
             
-            string rowFlag = string.Format("RowFlag_{0}", Guid.NewGuid().ToString().Replace("-", string.Empty));
-
             if (string.IsNullOrEmpty(sortExpression))
             {
-                sortExpression = rowFlag;
+                sortExpression = "(select 0)";
             }
 
             string DataBaseType = System.Configuration.ConfigurationSettings.AppSettings["DataBaseType"];
 
             string SQLText = string.Empty;
 
-            switch (DataBaseType)
+            switch (DataBaseType.ToUpper())
             {
                 case "SQLSERVER":
                     SQLText = string.Format("select * from (select Row_Number() over(order by {0}) as {1},* from ({2}) as {3}_A) as {3}_B where {1} between {4} and {5} order by {0};" +

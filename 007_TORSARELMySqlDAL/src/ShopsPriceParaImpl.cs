@@ -54,8 +54,9 @@ namespace TORSAREL.MySqlDAL
             try
             {
                 strSql = " SELECT paraid,parentid,paraname,paravalue,resultvalue,property,comment,projectname";
-                strSql += " FROM tbl_shopspricepara left join tbl_shopsproject on tbl_shopspricepara.projectid=tbl_shopsproject.projectid AND tbl_shopsproject.companyid=@companyid";
+                strSql += " FROM tbl_shopspricepara left join tbl_shopsproject on tbl_shopspricepara.projectid=tbl_shopsproject.projectid";
                 strSql += " WHERE 1=1 ";
+                strSql += " AND tbl_shopsproject.companyid=@companyid ";
 
                 if (!string.IsNullOrEmpty(projectid))
                 {

@@ -1,11 +1,12 @@
 using System;
 using System.Data;
+using System.Threading;
 using TORSAREL.BLL;
 using TORSAREL.DBUtility;
 using TORSAREL.Model;
 using Xunit;
 
-// DataBaseTool keeps its connection and command in static fields: one test at a time.
+// The tests share one database: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TORSAREL.Tests
@@ -95,6 +96,29 @@ namespace TORSAREL.Tests
             DataSet all = new UserMgr().GetListByPage("", "account", 1, 10);
             Assert.True(Convert.ToInt32(all.Tables[1].Rows[0][0]) >= 1);
             Assert.NotEmpty(all.Tables[0].Select("account='admin'"));
+
+            // With no sort expression the page still comes back.
+            Assert.Single(new UserMgr().GetListByPage("admin", "", 1, 10).Tables[0].Rows);
+        }
+
+        [Fact]
+        public void DataBaseToolsKeepTheirOwnConnectionAndSettings()
+        {
+            // The first tool runs on its own connection before and after a second tool opens one.
+            DataBaseTool first = new DataBaseTool();
+            first.CommandText = "SELECT CONNECTION_ID()";
+            first.Open();
+            object before = first.GetDataSet().Tables[0].Rows[0][0];
+            DataBaseTool second = new DataBaseTool();
+            second.Open();
+            try { Assert.Equal(before, first.GetDataSet().Tables[0].Rows[0][0]); }
+            finally { first.Close(); second.Close(); }
+
+            DataBaseConnect.DataBaseType = "MYSQL";
+            Thread other = new Thread(() => DataBaseConnect.DataBaseType = "SQLSERVER");
+            other.Start();
+            other.Join();
+            Assert.Equal("MySqlConnection", DataBaseConnect.DataBaseConnection().GetType().Name);
         }
 
         [Fact]
@@ -216,12 +240,20 @@ namespace TORSAREL.Tests
         {
             string project = Unique("P");
             int projectid = NewProject(project);
+            // With TableText set, ExecuteScalar returns the id of the inserted row.
             DataBaseTool db = new DataBaseTool();
             db.CommandText = "INSERT INTO tbl_shopspricepara (projectid, parentid, paraname, paravalue, resultvalue)"
-                + " VALUES (@projectid, 0, 'Rent', 10, 100);"
-                + "INSERT INTO tbl_shopspricepara (projectid, parentid, paraname, paravalue, resultvalue)"
-                + " VALUES (@projectid, LAST_INSERT_ID(), 'Deposit', 2, 20)";
+                + " VALUES (@projectid, 0, 'Rent', 10, 100)";
+            db.TableText = "tbl_shopspricepara";
             db.ParameterAdd("projectid", projectid);
+            db.Open();
+            int rent;
+            try { rent = Convert.ToInt32(db.ExecuteScalar()); } finally { db.Close(); }
+            db = new DataBaseTool();
+            db.CommandText = "INSERT INTO tbl_shopspricepara (projectid, parentid, paraname, paravalue, resultvalue)"
+                + " VALUES (@projectid, @parentid, 'Deposit', 2, 20)";
+            db.ParameterAdd("projectid", projectid);
+            db.ParameterAdd("parentid", rent);
             db.Open();
             try { db.ExecuteNonQuery(); } finally { db.Close(); }
 
@@ -232,7 +264,12 @@ namespace TORSAREL.Tests
             Assert.Equal(2, table.Rows.Count);
             DataRow child = table.Select("paraname='Deposit'")[0];
             Assert.Equal(project, child["projectname"]);
-            Assert.Equal(table.Select("paraname='Rent'")[0]["paraid"], child["parentid"]);
+            Assert.Equal(rent, Convert.ToInt32(table.Select("paraname='Rent'")[0]["paraid"]));
+            Assert.Equal(rent, Convert.ToInt32(child["parentid"]));
+
+            // Without a project, the list holds the company's parameters and no other company's.
+            Assert.NotEmpty(new ShopsPricePara().GetAllListOnTable("", "1").Select("paraid=" + rent));
+            Assert.Empty(new ShopsPricePara().GetAllListOnTable("", "2").Select("paraid=" + rent));
         }
     }
 }
