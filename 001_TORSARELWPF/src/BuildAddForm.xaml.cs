@@ -39,13 +39,26 @@ namespace TORSAREL.WPF
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
+            if (cmbProject.SelectedItem == null)
+            {
+                MessageBox.Show("请选择项目!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+            int layer;
+            decimal number;
+            if (!int.TryParse(txtAllLayer.Text, out layer) || !int.TryParse(txtGroudLayer.Text, out layer)
+                || !decimal.TryParse(txtArea.Text, out number) || !decimal.TryParse(txtBuildArea.Text, out number))
+            {
+                MessageBox.Show("请输入正确的数字!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             Model.CShopsBuild model=new Model.CShopsBuild();
             // The project id is read as the first column of the selected row, not through
             // SelectedValuePath, so the query's column order matters here.
             model.projectid = Convert.ToInt32(((DataRowView)cmbProject.SelectedItem).Row.ItemArray[0]);
             model.buildname=txtBuildName.Text;
             model.buildfuction=txtFunction.Text;
-            // Empty or non-numeric text throws FormatException before anything is inserted.
+            // The numbers were checked above, so these conversions succeed.
             model.alllayer=Convert.ToInt32(txtAllLayer.Text);
             model.groudlayer=Convert.ToInt32(txtGroudLayer.Text);
             // An unset DatePicker gives null, which Convert.ToDateTime turns into

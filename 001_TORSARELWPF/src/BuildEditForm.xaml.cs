@@ -36,6 +36,19 @@ namespace TORSAREL.WPF
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
+            if (cmbProject.SelectedItem == null)
+            {
+                MessageBox.Show("请选择项目!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+            int layer;
+            decimal number;
+            if (!int.TryParse(txtAllLayer.Text, out layer) || !int.TryParse(txtGroudLayer.Text, out layer)
+                || !decimal.TryParse(txtArea.Text, out number) || !decimal.TryParse(txtBuildArea.Text, out number))
+            {
+                MessageBox.Show("请输入正确的数字!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             Model.CShopsBuild model = new Model.CShopsBuild();
             // The id comes from the hidden lblId, which only ShowInfo sets; if ShowInfo was not
             // called, null content converts to 0.

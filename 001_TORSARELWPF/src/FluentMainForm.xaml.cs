@@ -50,14 +50,14 @@ namespace TORSAREL.WPF
             try
             {
                 // If building the control throws, Clear is never reached and the old screen stays.
-                // If Add throws, the canvas is left empty. Either way the exception is swallowed.
+                // If Add throws, the canvas is left empty. Either way the error is shown.
                 UCUserList myUserControl = new UCUserList();
                 cvMain.Children.Clear();
                 cvMain.Children.Add(myUserControl);
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -71,7 +71,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -85,7 +85,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
             
         }
@@ -100,7 +100,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
            
         }
@@ -115,7 +115,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -130,7 +130,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
            
         }
@@ -145,7 +145,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
             
         }
@@ -160,7 +160,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
            
         }
@@ -175,7 +175,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
            
         }
@@ -190,7 +190,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -205,7 +205,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -219,7 +219,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -233,7 +233,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -247,7 +247,7 @@ namespace TORSAREL.WPF
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 

@@ -26,6 +26,13 @@ namespace TORSAREL.WPF
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
+            decimal number;
+            if (!decimal.TryParse(txtTotalarea.Text, out number) || !decimal.TryParse(txtBuildarea.Text, out number)
+                || !decimal.TryParse(txtProjectbuildarea.Text, out number))
+            {
+                MessageBox.Show("请输入正确的数字!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             TORSAREL.Model.CShopsProject modelInfo = new Model.CShopsProject();
             modelInfo.companyid = userinfo.CompanyId;
             modelInfo.projectname = txtProjectName.Text;
@@ -35,8 +42,7 @@ namespace TORSAREL.WPF
             // picker saves 0001-01-01 rather than failing.
             modelInfo.startdate = Convert.ToDateTime (dpStartDate.SelectedDate);
             modelInfo.enddate = Convert.ToDateTime(dpEndDate.SelectedDate);
-            // Convert.ToDecimal parses with the current culture; empty or non-numeric text throws,
-            // and it happens before Insert, so nothing is saved.
+            // Convert.ToDecimal parses with the current culture, as the check above does.
             modelInfo.totalarea = Convert.ToDecimal(txtTotalarea.Text);
             modelInfo.buildarea = Convert.ToDecimal(txtBuildarea.Text);
             modelInfo.projectbuildarea = Convert.ToDecimal(txtProjectbuildarea.Text);

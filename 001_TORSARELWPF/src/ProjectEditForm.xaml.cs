@@ -28,6 +28,13 @@ namespace TORSAREL.WPF
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
+            decimal number;
+            if (!decimal.TryParse(txtTotalarea.Text, out number) || !decimal.TryParse(txtBuildarea.Text, out number)
+                || !decimal.TryParse(txtProjectbuildarea.Text, out number))
+            {
+                MessageBox.Show("请输入正确的数字!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             TORSAREL.Model.CShopsProject model = new TORSAREL.Model.CShopsProject();
             // lblId is filled only by ShowInfo when the project row is found, so call ShowInfo
             // before saving.
@@ -39,7 +46,7 @@ namespace TORSAREL.WPF
             // A cleared date picker gives DateTime.MinValue here, not an error.
             model.startdate = Convert.ToDateTime(dpStartDate.SelectedDate);
             model.enddate = Convert.ToDateTime(dpEndDate.SelectedDate);
-            // Empty or non-numeric area text throws here, before Update runs, so nothing is saved.
+            // The areas were checked above, so these conversions succeed.
             model.totalarea = Convert.ToDecimal(txtTotalarea.Text);
             model.buildarea = Convert.ToDecimal(txtBuildarea.Text);
             model.projectbuildarea = Convert.ToDecimal(txtProjectbuildarea.Text);

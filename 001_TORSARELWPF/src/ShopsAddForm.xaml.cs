@@ -24,17 +24,27 @@ namespace TORSAREL.WPF
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
+            if (cmbBuild.SelectedItem == null)
+            {
+                MessageBox.Show("请选择楼栋!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+            decimal number;
+            if (!decimal.TryParse(txtArea.Text, out number))
+            {
+                MessageBox.Show("请输入正确的数字!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             TORSAREL.Model.CShops model = new TORSAREL.Model.CShops();
             model.shopsname = txtShopName.Text;
-            // Takes the first column of the selected row, not SelectedValue; with no build chosen
-            // this throws and nothing is inserted.
+            // Takes the first column of the selected row, not SelectedValue.
             model.buildid = Convert.ToInt32(((System.Data.DataRowView)cmbBuild.SelectedItem).Row.ItemArray[0]);
             model.area = Convert.ToDecimal(txtArea.Text);
             model.located = txtLocated.Text;
             model.property = txtProperty.Text;
-            // The first column of the rent template row is used as paraid; an empty selection
-            // throws.
-            model.paraid = Convert.ToInt32(((System.Data.DataRowView)cmbPara.SelectedItem).Row.ItemArray[0]);
+            // The first column of the rent template row is used as paraid; with none chosen the
+            // shop has no template.
+            model.paraid = cmbPara.SelectedItem == null ? (int?)null : Convert.ToInt32(((System.Data.DataRowView)cmbPara.SelectedItem).Row.ItemArray[0]);
             TORSAREL.BLL.Shops bll = new TORSAREL.BLL.Shops();
             bll.Insert(model);
             MessageBox.Show("保存成功！", "系统信息", MessageBoxButton.OK, MessageBoxImage.Information);

@@ -26,18 +26,28 @@ namespace TORSAREL.WPF
         //更新商家
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
+            if (cmbBuild.SelectedItem == null)
+            {
+                MessageBox.Show("请选择楼栋!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+            decimal number;
+            if (!decimal.TryParse(txtArea.Text, out number))
+            {
+                MessageBox.Show("请输入正确的数字!", "系统警告", MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             TORSAREL.Model.CShops model = new TORSAREL.Model.CShops();
             // lblId comes from ShowInfo, which sets it only when the shop row exists.
             model.shopsid = Convert.ToInt32(lblId.Content);
             model.shopsname = txtShopName.Text;
-            // Takes the first column of the selected row; with no build chosen this throws and no
-            // update is made.
+            // Takes the first column of the selected row.
             model.buildid = Convert.ToInt32(((System.Data.DataRowView)cmbBuild.SelectedItem).Row.ItemArray[0]);
             model.area = Convert.ToDecimal(txtArea.Text);
             model.located = txtLocated.Text;
             model.property = txtProperty.Text;
-            // With no rent template chosen this throws before Update.
-            model.paraid = Convert.ToInt32(((System.Data.DataRowView)cmbPara.SelectedItem).Row.ItemArray[0]);
+            // With no rent template chosen the shop has none.
+            model.paraid = cmbPara.SelectedItem == null ? (int?)null : Convert.ToInt32(((System.Data.DataRowView)cmbPara.SelectedItem).Row.ItemArray[0]);
             TORSAREL.BLL.Shops bll = new TORSAREL.BLL.Shops();
             bll.Update(model);
             MessageBox.Show("保存成功！", "系统信息", MessageBoxButton.OK, MessageBoxImage.Information);

@@ -37,6 +37,7 @@ namespace TORSAREL.WPF
         private void btnEdit_Click(object sender, RoutedEventArgs e)
         {
             DataRowView row = (DataRowView)dgList.SelectedItem;
+            if (row == null) return;
             int buildId = Convert.ToInt32(row["buildid"]);
 
             BuildEditForm frm = new BuildEditForm(userinfo);

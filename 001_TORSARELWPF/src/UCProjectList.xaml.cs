@@ -33,9 +33,10 @@ namespace TORSAREL.WPF
         {
             try
             {
-                // Rows are DataRowViews as the grid is bound to a DataTable; null when nothing is
-                // selected.
+                // Rows are DataRowViews as the grid is bound to a DataTable; with no row selected
+                // there is nothing to edit.
                 DataRowView drv = (DataRowView)this.dgList.SelectedItem;
+                if (drv == null) return;
                 int iId = Convert.ToInt32(drv["projectid"]);
                 ProjectEditForm frm = new ProjectEditForm(userinfo);
                 frm.ShowInfo(iId);

@@ -43,6 +43,7 @@ namespace TORSAREL.WPF
         {
             ShopsAddForm frmShopsAddForm = new ShopsAddForm(userinfo);
             frmShopsAddForm.ShowDialog();
+            this.BindData();
         }
 
         //编辑
@@ -51,7 +52,9 @@ namespace TORSAREL.WPF
             try
             {
                 DataRowView row = (DataRowView)dgList.SelectedItem;
-                // A row must be selected; the shop id comes from its shopsid column.
+                // With no row selected there is nothing to edit; the shop id comes from its
+                // shopsid column.
+                if (row == null) return;
                 int shopsId = Convert.ToInt32(row["shopsid"]);
 
                 ShopsEditForm frmShopsEditForm = new ShopsEditForm(userinfo);

@@ -82,8 +82,8 @@ namespace TORSAREL.WPF
 
         }
         /// <summary>
-        /// The name filter is always passed as an empty string, so the search box text does not
-        /// narrow the result.
+        /// Loads the company's price systems; a name in the search box keeps only the system of
+        /// that name.
         /// </summary>
         private void BindData()
         {
@@ -95,6 +95,7 @@ namespace TORSAREL.WPF
            DataSource = new ObservableCollection<CShopsPriceParaTree>();
             foreach (CShopsPriceParaTree sp in ShopsPriceParaTree)
             {
+                if (txtName.Text != "" && sp.paraname != txtName.Text) continue;
                 // Every top-level row needs this handler, or ticking it would not expand its
                 // children.
                 sp.PropertyChanged +=
