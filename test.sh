@@ -30,7 +30,7 @@ CREATE DATABASE torsarel CHARACTER SET utf8;
 CREATE USER 'torsarel'@'127.0.0.1' IDENTIFIED BY 'torsarel';
 GRANT ALL ON torsarel.* TO 'torsarel'@'127.0.0.1';
 SQL
-mariadb --no-defaults -S "$sock" -u root torsarel < 007_TORSARELMySqlDAL/sql/torsarel.sql
+mariadb --no-defaults -S "$sock" -u root torsarel < TORSAREL.MySqlDAL/sql/torsarel.sql
 
 dotnet build TORSAREL.sln -nologo -v q
 mono tests/TORSAREL.Tests/bin/Debug/TORSAREL.Tests.exe
