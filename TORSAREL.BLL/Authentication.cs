@@ -43,7 +43,6 @@ namespace TORSAREL.BLL
         public CLoginUser GetUserInfo(string argLoginName)
         {
             DataSet ds = new DataSet();
-            DataSet dsPermission = new DataSet(); //用来表示权限类型的DataSet
             CLoginUser loginuser = new CLoginUser();
             try
             {

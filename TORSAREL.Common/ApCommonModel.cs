@@ -362,7 +362,6 @@ namespace TORSAREL.Common
         public static string GetBirthday(string argIDCard)
         {
             string birthday = string.Empty;
-            string age = string.Empty;
             if (argIDCard.Length == 15)
             {
                 birthday = "19" + argIDCard.Substring(6, 6);
@@ -721,8 +720,6 @@ namespace TORSAREL.Common
             foreach (DataRowView drv in dataView)
             {
                 //递归求出每个节点以下的子树
-                System.Web.UI.WebControls.TreeNode treeNode = new System.Web.UI.WebControls.TreeNode();
-
                 ListItem li = new ListItem(str + "├" + drv[strTextColumn].ToString(), drv[strIndexColumn].ToString());
                 drpBind.Items.Add(li);
                 MakeTree(dtNodeSets, strParentColumn, drv[strIndexColumn].ToString(), strIndexColumn, strTextColumn, drpBind, i);

@@ -229,12 +229,10 @@ namespace TORSAREL.DBUtility
             ParameterItem item;
             string sParameterString = string.Empty;
 
-            int i = 0;
             int j = 0;
 
             while (j < iParameterCount)
             {
-                i = i + 1;
                 item = (ParameterItem)argParameters[j];
                 sParameterString = sParameterString + " " + item.ParameterName + " = " + item.PrameterValue;
                 j = j + 1;
@@ -264,8 +262,7 @@ namespace TORSAREL.DBUtility
 
                 for (int i = 0; i <= ParameterList.Count - 1; i++)
                 {
-                    ParameterItem pm = new ParameterItem();
-                    pm = (ParameterItem)ParameterList[i];
+                    ParameterItem pm = (ParameterItem)ParameterList[i];
                     IDbDataParameter parameter = cmd.CreateParameter();
                     parameter.ParameterName = this.SqlVariable(pm.ParameterName.ToString());
                     parameter.Value = pm.PrameterValue;                  

@@ -12,7 +12,7 @@ namespace TORSAREL.MySqlDAL
          public DataSet LoginCheckPassWord( string argLoginName,string argPassword)
          {
              string strSql ;
-             DataSet ds = new DataSet();
+             DataSet ds;
              DataBaseTool MySQLDB = new DataBaseTool();
 
              try
@@ -47,7 +47,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetUserInfo(string argLoginName)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool MySQLDB = new DataBaseTool();
 
             try

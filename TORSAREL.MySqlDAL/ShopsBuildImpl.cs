@@ -12,7 +12,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetListByPage(string strProjectName, string strBuildName, string companyid, string orderby, int pageIndex, int dataCount)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try
@@ -175,7 +175,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetListByUpdate(string strId)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try
@@ -214,7 +214,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetAllByProjectt(string companyid, string projectid)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try

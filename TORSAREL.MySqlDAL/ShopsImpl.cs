@@ -13,7 +13,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetListByPage(string strProjectName, string strBuildName, string strShopsName, string companyid, string orderby, int pageIndex, int dataCount)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try
@@ -157,7 +157,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetListByUpdate(string strId)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try

@@ -12,7 +12,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetAllByProject(string projectid)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try
@@ -48,7 +48,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetAllList(string projectid, string companyid)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try

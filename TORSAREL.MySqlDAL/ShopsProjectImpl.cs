@@ -11,7 +11,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetListByPage(string strProjectName, string companyid, string orderby, int pageIndex, int dataCount)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try
@@ -156,7 +156,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetListByUpdate(string strId)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try
@@ -193,7 +193,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetAllList(string companyid)
         {
             string strSql;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool myDB = new DataBaseTool();
 
             try

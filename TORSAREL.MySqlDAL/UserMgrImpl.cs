@@ -12,7 +12,7 @@ namespace TORSAREL.MySqlDAL
         public DataSet GetListByPage(string strUserName,string orderby, int pageIndex, int dataCount)
         {
             string strSql ;
-            DataSet ds = new DataSet();
+            DataSet ds;
             DataBaseTool MySQLDB = new DataBaseTool();
 
             try

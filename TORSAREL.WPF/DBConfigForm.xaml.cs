@@ -29,12 +29,12 @@ namespace TORSAREL.WPF
             {
                 // Only the text between the first and second '=' of each part is kept; the
                 // password keeps all that follows its first '='.
-                txtServer.Text = str[0].Split('=')[1].ToString();
-                txtDatabase.Text = str[1].Split('=')[1].ToString();
-                txtUser.Text = str[2].Split('=')[1].ToString();
-                txtPwd.Password = str[3].Split(new char[] { '=' }, 2)[1].ToString();
-                cmbCharset.Text = str[4].Split('=')[1].ToString().Trim();
-                txtPort.Text = str[5].Split('=')[1].ToString().Trim();
+                txtServer.Text = str[0].Split('=')[1];
+                txtDatabase.Text = str[1].Split('=')[1];
+                txtUser.Text = str[2].Split('=')[1];
+                txtPwd.Password = str[3].Split(new char[] { '=' }, 2)[1];
+                cmbCharset.Text = str[4].Split('=')[1].Trim();
+                txtPort.Text = str[5].Split('=')[1].Trim();
             }
         }
 

@@ -65,7 +65,7 @@ namespace TORSAREL.WPF
             //显示所选的项目
             if (cf.Model != null)
             {
-                txtProject.Text = cf.Model.projectname.ToString();
+                txtProject.Text = cf.Model.projectname;
                 lblProjectId.Content = cf.Model.projectid.ToString();
             }
             //获取楼栋

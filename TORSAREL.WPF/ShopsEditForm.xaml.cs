@@ -70,7 +70,7 @@ namespace TORSAREL.WPF
             if (cf.Model != null)
             {
                 // When cf.Model is null the shop keeps its earlier project.
-                txtProject.Text = cf.Model.projectname.ToString();
+                txtProject.Text = cf.Model.projectname;
 
                 lblProjectId.Content = cf.Model.projectid.ToString();
 

@@ -19,7 +19,6 @@ namespace TORSAREL.WPF
         {
             this.InitializeComponent();
             
-            PrintDocument myPrintDocument = new PrintDocument();
             // Each entry is an installed printer's name as a plain string.
             foreach (String item in PrinterSettings.InstalledPrinters)
             {

@@ -72,7 +72,7 @@ namespace TORSAREL.WPF
         /// </summary>
         public void BindData()
         {
-            DataSet dsResult = new DataSet();
+            DataSet dsResult;
             TORSAREL.BLL.ShopsProject bll = new TORSAREL.BLL.ShopsProject();
             // Expects Tables[0] as the page's rows and Tables[1] holding the total count in one
             // cell.

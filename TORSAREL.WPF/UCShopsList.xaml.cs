@@ -85,7 +85,7 @@ namespace TORSAREL.WPF
         //绑定数据
         public void BindData()
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             TORSAREL.BLL.Shops bll = new BLL.Shops();
             // Table 0 holds the current page ordered by project name; table 1 holds the total
             // count in its first cell.

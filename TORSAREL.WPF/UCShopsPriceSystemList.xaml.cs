@@ -58,8 +58,8 @@ namespace TORSAREL.WPF
         /// <param name="e"></param>
         private void btnAdd_Click(object sender, RoutedEventArgs e)
         {
-            ShopsPriceSystemAddForm z = new ShopsPriceSystemAddForm(this.userinfo);
-            z.ShowDialog();
+            ShopsPriceSystemAddForm frm = new ShopsPriceSystemAddForm(this.userinfo);
+            frm.ShowDialog();
         }
         /// <summary>
         /// 编辑
@@ -87,8 +87,8 @@ namespace TORSAREL.WPF
         /// </summary>
         private void BindData()
         {
-            ShopsPricePara z = new ShopsPricePara();
-           ShopsPriceParaTree  = z.GetAllList("",userinfo.CompanyId.ToString());
+            ShopsPricePara bll = new ShopsPricePara();
+           ShopsPriceParaTree  = bll.GetAllList("",userinfo.CompanyId.ToString());
 
            // A new collection per load keeps inserted child rows from an earlier load out of the
            // grid.

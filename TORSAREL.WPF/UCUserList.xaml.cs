@@ -62,7 +62,7 @@ namespace TORSAREL.WPF
         //绑定数据
         public void BindData()
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             TORSAREL.BLL.UserMgr bll = new BLL.UserMgr();
 
             // Sorted by account; table 1 must hold one row with the total count for the pager.
