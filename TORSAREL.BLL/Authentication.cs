@@ -42,7 +42,7 @@ namespace TORSAREL.BLL
         /// <returns></returns>
         public CLoginUser GetUserInfo(string argLoginName)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             CLoginUser loginuser = new CLoginUser();
             try
             {
